@@ -17,10 +17,7 @@ public class ExamplePlugin : PeltatroPlugin
         var found = await ServiceInteractor.FindGameInstallationDirectory(gameFolderName,
             directory => Directory.EnumerateFiles(directory, "*.exe").Any(), [new GameSource(gamesFolder)]);
         if (!found.Success)
-        {
-            ServiceInteractor.Log(PluginLogLevel.Error, found.Error!, "Example plugin");
-            return 1;
-        }
+            return Fail(found);
 
         var game = new LocalGame(GameId, found.Value!);
         var exe = Directory.EnumerateFiles(game.InstallationDirectory, "*.exe").First();
@@ -31,15 +28,18 @@ public class ExamplePlugin : PeltatroPlugin
         var checksum = new ChecksumVariant("original", [Convert.ToHexString(SHA256.HashData(File.ReadAllBytes(exe)))]);
         var source = await ServiceInteractor.GetOrCreateSourceFile(game.Id, key, exe, checksum);
         if (!source.Success)
-        {
-            ServiceInteractor.Log(PluginLogLevel.Error, source.Error!, "Example plugin");
-            return 1;
-        }
+            return Fail(source);
         await using (var stream = source.Value!)
             ServiceInteractor.Log(PluginLogLevel.Information, "Cached {0} holds {1} bytes", showToast: false, messageArgs: [key, stream.Length]);
 
         ServiceInteractor.SaveSetting(game, new PeltatroSetting("exe", key));
         ServiceInteractor.Log(PluginLogLevel.Information, "Set up {0} with {1}", "Example plugin", messageArgs: [gameFolderName, key]);
         return 0;
+    }
+
+    private int Fail(ServiceResult result)
+    {
+        ServiceInteractor.Log(PluginLogLevel.Error, result.Error!, "Example plugin");
+        return 1;
     }
 }
